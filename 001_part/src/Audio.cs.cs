@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Removes the GamePlayM object if present and clears AudioBegin so sound setup can restart.
+/// </summary>
+[Serializable]
+public class Audio : MonoBehaviour
+{
+    public Audio()
+    {
+    }
+
+    public virtual void Awake()
+    {
+        GameObject gameObject = GameObject.Find("GamePlayM");
+        if (gameObject)
+        {
+            SoundInit.AudioBegin = false;
+            Destroy(gameObject);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Drags the object with one finger and keeps the grab point under the finger.
+/// </summary>
+[Serializable]
+public class ItemDrag : MonoBehaviour
+{
+    private bool detected;
+    private Vector2 offset;
+
+    public ItemDrag()
+    {
+    }
+
+    public virtual void Awake()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+        // Dragging is frozen during dialogues, while eating and after Done.
+        if (!AppController.isDialogue && !AppController.isEating && !AppController.isDone)
+        {
+            if (Input.touchCount == 1)
+            {
+                Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                Vector2 vector2 = new Vector2(vector.x, vector.y);
+                if (Input.GetTouch(0).phase == TouchPhase.Began && !detected &&
+                    this.collider2D == Physics2D.OverlapPoint(vector2))
+                {
+                    // Storing the offset stops the object from jumping so its centre sits under
+                    // the finger.
+                    offset = new Vector2(transform.position.x - vector2.x, transform.position.y - vector2.y);
+                    detected = true;
+                }
+
+                if (Input.GetTouch(0).phase == TouchPhase.Moved && detected)
+                    transform.position = new Vector3(vector2.x + offset.x, vector2.y + offset.y, transform.position.z);
+                // Stationary frames also set the position, so it tracks any camera or offset
+                // change.
+                if (Input.GetTouch(0).phase == TouchPhase.Stationary && detected)
+                    transform.position = new Vector3(vector2.x + offset.x, vector2.y + offset.y, transform.position.z);
+                if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
+                    detected = false;
+            }
+            else
+                detected = false;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

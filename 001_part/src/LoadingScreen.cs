@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections;
+
+public class LoadingScreen : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		StartCoroutine(NextLevel());
+	}
+	
+	/// <summary>
+	/// Waits five seconds, then loads scene index 1 from the build settings.
+	/// </summary>
+	IEnumerator NextLevel()
+	{
+		yield return new WaitForSeconds(5);
+		Application.LoadLevel(1);
+	}
+	
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ResetKitchen : MonoBehaviour {
+    /// <summary>
+    /// Resets the kitchen step counter when this object wakes, so the sequence starts from step 0.
+    /// </summary>
+    void Awake()
+    {
+        AppController.i = 0;
+    }
+
+	void Update () {
+	}
+}

@@ -1,0 +1,159 @@
+using System;
+using Boo.Lang.Builtins;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+using Mathf = UnityEngine.Mathf;
+
+/// <summary>
+/// Makes a sprite eatable by cutting bite-shaped transparent holes into a private copy of its
+/// texture.
+/// </summary>
+[Serializable]
+public class an : MonoBehaviour
+{
+    /// <summary>
+    /// Bite shape. Its pixels with alpha 0 mark the area that a bite removes.
+    /// </summary>
+    public Texture2D dummyTexture;
+    private Sprite originalSprite;
+    private Texture2D originalTextureDummy;
+    private Texture2D maskedSprite;
+    private Color colorPixel;
+    private bool detected;
+
+    public an()
+    {
+    }
+
+    public virtual void Awake()
+    {
+        CreateDummySprite();
+    }
+
+    /// <summary>
+    /// Copies the texture so bites never change the shared sprite asset. The source texture must be
+    /// readable for GetPixels to work.
+    /// </summary>
+    public virtual void CreateDummySprite()
+    {
+        originalSprite = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite;
+        int width = originalSprite.texture.width;
+        int height = originalSprite.texture.height;
+        originalTextureDummy = new Texture2D(width, height);
+        originalTextureDummy.SetPixels(originalSprite.texture.GetPixels(0, 0, width, height));
+        originalTextureDummy.Apply();
+        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite =
+            Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f, 0.5f),
+                          100);
+        maskedSprite = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite.texture;
+    }
+
+    public virtual void Update()
+    {
+        bool flag = true;
+        if (AppController.isEating)
+        {
+            Vector3 vector;
+            Vector2 vector2;
+            Collider2D[] array;
+            int i;
+            if (Input.touchCount == 1)
+            {
+                vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                vector2 = new Vector2(vector.x, vector.y);
+                if (Input.GetTouch(0).phase == TouchPhase.Began && !detected)
+                {
+                    // OverlapPointAll is used so overlapping decorations underneath can be bitten
+                    // too, not only the topmost collider.
+                    array = Physics2D.OverlapPointAll(vector2);
+                    for (i = 0; i < Extensions.get_length(array); i++)
+                        if (array[i] == this.collider2D)
+                        {
+                            // Passes the mouse position. On devices Unity mirrors the first touch
+                            // into it.
+                            Eating(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                            detected = true;
+                        }
+
+                    if (this.collider2D == Physics2D.OverlapPoint(vector2) && AppController.SoundChk == flag)
+                        SoundPoolInit.activity.Call<int>("playSound", new object[]
+                        {
+                            1,
+                            false
+                        });
+                }
+
+                if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
+                    if (detected)
+                        detected = false;
+            }
+            else
+                detected = false;
+
+            // Mouse path for non-Android platforms, such as the editor.
+            if (Input.GetMouseButtonDown(0) && Application.platform != RuntimePlatform.Android)
+            {
+                vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                vector2 = new Vector2(vector.x, vector.y);
+                if (!detected)
+                {
+                    array = Physics2D.OverlapPointAll(vector2);
+                    for (i = 0; i < Extensions.get_length(array); i++)
+                        if (array[i] == this.collider2D)
+                        {
+                            Debug.Log(RuntimeServices.op_Addition("I found you", transform.name));
+                            Eating(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                            break;
+                        }
+
+                    detected = true;
+                }
+            }
+            else
+                detected = false;
+        }
+    }
+
+    /// <summary>
+    /// Maps the touch into texture pixels and clears every pixel under a transparent pixel of the
+    /// bite shape.
+    /// </summary>
+    public virtual void Eating(Vector2 touchPos)
+    {
+        Vector3 vector = Camera.main.WorldToScreenPoint(transform.position);
+        Vector2 vector2 = new Vector2(vector.x, vector.y);
+        // Screen position of the sprite's lower-left corner, taken from its centre minus half its
+        // scaled size.
+        Vector2 vector3 = new Vector2(vector2.x - AppController.getMWidth(maskedSprite.width) / 2,
+                                      vector2.y - AppController.getMHeight(maskedSprite.height) / 2);
+        Vector2 vector4 = new Vector2(touchPos.x - vector3.x, touchPos.y - vector3.y);
+        for (int i = 0; i < dummyTexture.width; i++)
+        {
+            for (int j = 0; j < dummyTexture.height; j++)
+            {
+                // Centres the bite texture on the touch point. Offset i,j walks over the bite
+                // texture.
+                Vector2 vector5 =
+                    new Vector2(AppController.getMWidth(vector4.x) - dummyTexture.width / 2 + i,
+                                AppController.getMWidth(vector4.y) - dummyTexture.height / 2 + j);
+                // Only pixels strictly inside 0 and the texture size are changed. Pixels on row 0
+                // and column 0 are never cleared.
+                if (dummyTexture.GetPixel(i, j).a == 0 && !(vector5.x >= maskedSprite.width) &&
+                    !(vector5.x <= 0) && !(vector5.y >= maskedSprite.height) && !(vector5.y <= 0))
+                {
+                    colorPixel = maskedSprite.GetPixel(Mathf.FloorToInt(vector5.x), Mathf.FloorToInt(vector5.y));
+                    colorPixel.a = 0;
+                    maskedSprite.SetPixel(Mathf.FloorToInt(vector5.x), Mathf.FloorToInt(vector5.y), colorPixel);
+                }
+            }
+        }
+
+        // Uploads the changed pixels once per bite rather than once per pixel.
+        maskedSprite.Apply();
+    }
+
+    public virtual void Main()
+    {
+    }
+}
