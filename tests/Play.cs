@@ -15,6 +15,7 @@ public abstract class Play
 {
 	// The game's static fields as a new process has them.
 	static readonly Dictionary<FieldInfo, object> fresh = new Dictionary<FieldInfo, object>();
+	readonly Dictionary<string, GameObject> scene = new Dictionary<string, GameObject>();
 
 	static Play()
 	{
@@ -54,6 +55,37 @@ public abstract class Play
 		GameObject obj = Obj(typeof(BoxCollider2D));
 		obj.transform.position = Camera.main.ScreenToWorldPoint(new Vector2(x, y));
 		return Add<T>(obj);
+	}
+
+	protected T Wire<T>(T script) where T : Component
+	{
+		foreach (FieldInfo field in typeof(T).GetFields())
+			if (field.FieldType == typeof(GameObject) && field.GetValue(script) == null)
+				field.SetValue(script, Named(field.Name));
+		return script;
+	}
+
+	/// <summary>
+	/// The scene's object of that name, made on first use with an Animator and a SpriteRenderer;
+	/// Wire gives it to every unset GameObject field of that name, as the inspector would.
+	/// </summary>
+	protected GameObject Named(string name)
+	{
+		if (!scene.TryGetValue(name, out GameObject obj))
+		{
+			scene[name] = obj = Obj(typeof(Animator), typeof(SpriteRenderer));
+			obj.name = name;
+		}
+		return obj;
+	}
+
+	/// <summary>
+	/// Gives the decoration a sprite and the eating script that copies it.
+	/// </summary>
+	protected static an Eatable(GameObject decoration)
+	{
+		((SpriteRenderer)decoration.GetComponent(typeof(SpriteRenderer))).sprite = (Sprite)Resources.Load("Decoration/Placed", typeof(Sprite));
+		return Add<an>(decoration);
 	}
 
 	protected static void Tap(float x, float y)
