@@ -53,6 +53,7 @@ public class FinalEating : MonoBehaviour
                             AdMobInt.SendMessage("CallAdMobInt");
                         // Hides the editing controls and shows Eat and Main Menu, which freezes
                         // the decoration.
+                        AppController.isDone = true;
                         BtnDone.SetActive(false);
                         DecorationBar.SetActive(false);
                         ArrowsBtn.SetActive(false);

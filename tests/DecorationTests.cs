@@ -1,0 +1,194 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Jobs 16 to 23: the decoration scene, finishing and eating.
+/// </summary>
+public class DecorationTests : Play
+{
+	/// <summary>
+	/// The script's groups or panels (its GameObject fields named with an underscore) now shown.
+	/// </summary>
+	static string Shown(Component script)
+	{
+		return string.Join(" ", script.GetType().GetFields().Where(field => field.Name.Contains('_') && field.GetValue(script) is GameObject { activeSelf: true }).Select(field => field.Name));
+	}
+
+	static List<string> TapAndShow(Component script, params float[] xs)
+	{
+		List<string> shown = new List<string>();
+		foreach (float x in xs)
+		{
+			Tap(x, 100);
+			shown.Add(Shown(script));
+		}
+		return shown;
+	}
+
+	static void Drag(float x, float y, float toX, float toY)
+	{
+		Input.SetTouch(new Vector2(x, y), TouchPhase.Began);
+		Engine.Step(0.1f);
+		Input.SetTouch(new Vector2(toX, toY), TouchPhase.Moved);
+		Engine.Step(0.1f);
+		Input.SetTouch(new Vector2(toX, toY), TouchPhase.Ended);
+		Engine.Step(0.1f);
+		Input.ClearTouch();
+	}
+
+	FinalEating Finish(int buttonNo, float x, float y)
+	{
+		FinalEating button = Wire(Button<FinalEating>(x, y));
+		button.ButtonNo = buttonNo;
+		return button;
+	}
+
+	[Fact]
+	public void TheChosenContainerShowsWithItsSwirlOrScoopAndTheOtherHides()
+	{
+		(AppController.CupOrWaffel, AppController.FlavorNo, AppController.CupWaffel, AppController.SwirlOrScoop) = (7, 6, 2, 2);
+		CupAndWaffelSprite container = Wire(Add<CupAndWaffelSprite>());
+		Named("WaffelSwirl").SetActive(false);
+		Engine.Step(0.1f);
+		Assert.Equal("WaffelCup/Waffel7", SpriteOf(container.Waffel));
+		Assert.Equal("WaffelCup/Cup7", SpriteOf(container.Cup));
+		Assert.Equal("Flavors/Scoop6", SpriteOf(container.WaffelScoop));
+		Assert.Equal("Flavors/Swirl6", SpriteOf(container.CupSwirl));
+		Assert.Equal(new[] { "Waffel", "WaffelScoop" }, new[] { "Waffel", "WaffelScoop", "WaffelSwirl", "Cup", "CupScoop", "CupSwirl" }.Where(name => Named(name).activeSelf));
+
+		(AppController.CupWaffel, AppController.SwirlOrScoop) = (1, 1);
+		Engine.Step(0.1f);
+		Assert.Equal(new[] { "Cup", "CupSwirl" }, new[] { "Waffel", "WaffelScoop", "WaffelSwirl", "Cup", "CupScoop", "CupSwirl" }.Where(name => Named(name).activeSelf));
+	}
+
+	[Fact]
+	public void GroupArrowsPageThroughTheFourGroups()
+	{
+		DecorationTypeSelectionBtn next = Wire(Button<DecorationTypeSelectionBtn>(600, 100));
+		next.ButtonNo = 1;
+		Wire(Button<DecorationTypeSelectionBtn>(100, 100)).ButtonNo = 2;
+		Assert.Equal(new[] { "CookiesSyrupBtn_2", "CookiesSyrupBtn_2", "SprinklesJellyBtn_3", "WaffersThemesBtn_4", "WaffersThemesBtn_4", "SprinklesJellyBtn_3", "CookiesSyrupBtn_2", "CandiesFruitBtn_1", "CandiesFruitBtn_1" },
+			TapAndShow(next, 600, 600, 600, 600, 600, 100, 100, 100, 100));
+		Assert.Equal(1, AppController.j);
+	}
+
+	[Fact]
+	public void ACategoryShowsItsFirstPanelAndResetsTheVariant()
+	{
+		DecorationTypeSelectionBtn_2 fruits = Wire(Button<DecorationTypeSelectionBtn_2>(360, 100));
+		fruits.ButtonNo = 2;
+		AppController.k = 2;
+		Assert.Equal(new[] { "Fruits_1" }, TapAndShow(fruits, 360));
+		Assert.Equal(2, AppController.Decoration);
+		Assert.Equal(0, AppController.k);
+		Assert.True(Asked("android playSound 0 False"));
+	}
+
+	[Fact]
+	public void VariantArrowsStepWithinTheCategorysPanels()
+	{
+		AppController.Decoration = 4;
+		DecorationTypeSelectionBtn_3 next = Wire(Button<DecorationTypeSelectionBtn_3>(600, 100));
+		next.BtnNo = 1;
+		Wire(Button<DecorationTypeSelectionBtn_3>(100, 100)).BtnNo = 2;
+		Assert.Equal(new[] { "Syrup_2", "Syrup_3", "Syrup_3", "Syrup_2", "Syrup_1", "Syrup_1" }, TapAndShow(next, 600, 600, 600, 100, 100, 100));
+		Assert.Equal(0, AppController.k);
+		AppController.Decoration = 7;
+		Assert.Equal(new[] { "Themes_1" }, TapAndShow(next, 600));
+		Assert.Equal(0, AppController.k);
+	}
+
+	[Fact]
+	public void AnItemPutsItsSpriteOnTheCategoryAndRebuildsItsEatableCopy()
+	{
+		AppController.Decoration = 5;
+		DecorationTypeSelectionBtn_4 item = Wire(Button<DecorationTypeSelectionBtn_4>(360, 100));
+		item.ButtonNo = 2;
+		foreach (GameObject decoration in new[] { item.Candie, item.Cookie, item.Fruits, item.Jelly, item.Sprinkles, item.Syrup, item.Waffers })
+			Eatable(decoration);
+		SpriteRenderer sprinkles = (SpriteRenderer)item.Sprinkles.GetComponent(typeof(SpriteRenderer));
+		Engine.Step(0.1f);
+		sprinkles.sprite.texture.SetPixel(10, 10, new Color(1, 1, 1, 0));
+		item.Sprinkles.SetActive(false);
+		Tap(360, 100);
+		Assert.True(Asked("Resources.Load Decoration/Sprinkle2"));
+		Assert.True(item.Sprinkles.activeSelf);
+		Assert.Equal(1, sprinkles.sprite.texture.GetPixel(10, 10).a);
+	}
+
+	[Fact]
+	public void OneFingerDragsAnItemByItsGrabPointUntilEatingOrDone()
+	{
+		ItemDrag item = Button<ItemDrag>(360, 640);
+		Drag(380, 650, 480, 850);
+		Assert.Equal(1, item.transform.position.x, 3);
+		Assert.Equal(2, item.transform.position.y, 3);
+
+		AppController.isEating = true;
+		Drag(440, 840, 360, 640);
+		Assert.Equal(1, item.transform.position.x, 3);
+		AppController.isEating = false;
+		Add<AdMob>(Named("AdMobInt"));
+		Finish(1, 100, 100);
+		Tap(100, 100);
+		Drag(440, 840, 360, 640);
+		Assert.Equal(2, item.transform.position.y, 3);
+	}
+
+	[Fact]
+	public void DoneShowsTheRoundEndAdOrAsksAdMobAndSwapsTheControls()
+	{
+		Add<AdMob>(Named("AdMobInt"));
+		Finish(1, 100, 100);
+		Named("EatBtn").SetActive(false);
+		Named("MainMenuBtn").SetActive(false);
+		ChartBoostAndroid.cacheInterstitial("GameLoopEnd");
+		Tap(100, 100);
+		Assert.True(Asked("chartboost show GameLoopEnd"));
+		Assert.False(Asked("admob interstitial"));
+		Assert.True(AppController.isDone);
+		Assert.Equal(new[] { "EatBtn", "MainMenuBtn" }, new[] { "BtnDone", "DecorationBar", "ArrowsBtn", "DecorationSelectionBtn", "DecorationSelectionBtn2", "EatBtn", "MainMenuBtn" }.Where(name => Named(name).activeSelf));
+		Tap(100, 100);
+		Assert.True(Asked("admob interstitial"));
+	}
+
+	[Fact]
+	public void EatStartsEatingAndMainMenuCountsAndSavesThePlay()
+	{
+		Finish(2, 100, 100);
+		Finish(3, 300, 100);
+		Tap(100, 100);
+		Assert.True(AppController.isEating);
+		Assert.True(Asked("android generateGAEvent UX touch Eat null"));
+		Assert.False(Named("EatBtn").activeSelf);
+		Tap(300, 100);
+		Assert.Equal(2, AppController.isPlayed);
+		Assert.Equal(2, PlayerPrefs.GetInt("Played"));
+		Assert.True(AppController.chartBoostMainMenu);
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void ABiteWhileEatingCutsTheBiteShapeOutOfTheDecorationsOwnCopy()
+	{
+		GameObject candie = Named("Candie");
+		candie.AddComponent(typeof(BoxCollider2D));
+		an eating = Eatable(candie);
+		Texture2D original = ((SpriteRenderer)candie.GetComponent(typeof(SpriteRenderer))).sprite.texture;
+		eating.dummyTexture = new Texture2D(4, 4);
+		for (int i = 0; i < 4; i++)
+			for (int j = 0; j < 4; j++)
+				if (i + j < 6)
+					eating.dummyTexture.SetPixel(i, j, new Color(1, 1, 1, 0));
+		Tap(360, 640);
+		Texture2D copy = ((SpriteRenderer)candie.GetComponent(typeof(SpriteRenderer))).sprite.texture;
+		Assert.Equal(1, copy.GetPixel(48, 48).a);
+
+		AppController.isEating = true;
+		Tap(360, 640);
+		Assert.Equal(new float[] { 0, 0, 1, 1, 1 }, new[] { copy.GetPixel(48, 48), copy.GetPixel(51, 50), copy.GetPixel(51, 51), copy.GetPixel(47, 48), original.GetPixel(48, 48) }.Select(pixel => pixel.a));
+		Assert.True(Asked("android playSound 1 False"));
+	}
+}
