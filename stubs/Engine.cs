@@ -85,7 +85,6 @@ namespace UnityEngine
 			Screen.height = 1280;
 			AudioListener.pause = false;
 			Application.loadedLevel = 0;
-			Application.platform = RuntimePlatform.Android;
 		}
 
 		static List<MonoBehaviour> Live()

@@ -341,7 +341,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel { get; internal set; }
-		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+		public static RuntimePlatform platform => RuntimePlatform.Android;
 
 		public static void LoadLevel(int index)
 		{
@@ -365,7 +365,6 @@ namespace UnityEngine
 
 	public enum RuntimePlatform
 	{
-		WindowsEditor,
 		Android
 	}
 
