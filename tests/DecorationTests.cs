@@ -64,14 +64,21 @@ public class DecorationTests : Play
 	}
 
 	[Fact]
-	public void GroupArrowsPageThroughTheFourGroups()
+	public void GroupArrowsPageThroughTheFourGroupsFromTheFirstEveryRound()
 	{
-		DecorationTypeSelectionBtn next = Wire(Button<DecorationTypeSelectionBtn>(600, 100));
-		next.ButtonNo = 1;
-		Wire(Button<DecorationTypeSelectionBtn>(100, 100)).ButtonNo = 2;
-		Assert.Equal(new[] { "CookiesSyrupBtn_2", "CookiesSyrupBtn_2", "SprinklesJellyBtn_3", "WaffersThemesBtn_4", "WaffersThemesBtn_4", "SprinklesJellyBtn_3", "CookiesSyrupBtn_2", "CandiesFruitBtn_1", "CandiesFruitBtn_1" },
-			TapAndShow(next, 600, 600, 600, 600, 600, 100, 100, 100, 100));
-		Assert.Equal(1, AppController.j);
+		// A fresh install, then a round after one that was paged to the end.
+		foreach (int pageBefore in new[] { 0, 4 })
+		{
+			AppController.j = pageBefore;
+			DecorationTypeSelectionBtn next = Wire(Button<DecorationTypeSelectionBtn>(600, 100));
+			next.ButtonNo = 1;
+			DecorationTypeSelectionBtn back = Wire(Button<DecorationTypeSelectionBtn>(100, 100));
+			back.ButtonNo = 2;
+			Assert.Equal(new[] { "CookiesSyrupBtn_2", "SprinklesJellyBtn_3", "WaffersThemesBtn_4", "WaffersThemesBtn_4", "SprinklesJellyBtn_3", "CookiesSyrupBtn_2", "CandiesFruitBtn_1", "CandiesFruitBtn_1" },
+				TapAndShow(next, 600, 600, 600, 600, 100, 100, 100, 100));
+			Object.Destroy(next.gameObject);
+			Object.Destroy(back.gameObject);
+		}
 	}
 
 	[Fact]

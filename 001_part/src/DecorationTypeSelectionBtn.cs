@@ -14,8 +14,9 @@ public class DecorationTypeSelectionBtn : MonoBehaviour
 	public GameObject WaffersThemesBtn_4;
 
 
-	// Use this for initialization
+	// Use this for initialization: the screen opens on page 1, the candies and fruit group.
 	public virtual void  Start (){
+		AppController.j = 1;
 	}
 	
 	// Update is called once per frame
@@ -28,14 +29,11 @@ public class DecorationTypeSelectionBtn : MonoBehaviour
 			{
 				if (collider2D == (Physics2D.OverlapPoint(touchPos)))
 				{
-					// ButtonNo 1 steps forward. The check caps j at 4; from 0 the first press
-					// makes it 1.
+					// ButtonNo 1 steps forward. The check caps j at 4.
 					if (ButtonNo == 1 && AppController.j < 4)
 					{
 						AppController.j = AppController.j + 1;
 				
-						// Pages 1 and 2 both show the cookies and syrup group, so the candies and
-						// fruit group appears only when stepping back to 1.
 						if (AppController.j == 1)
 						{
 							deactive();
@@ -58,7 +56,7 @@ public class DecorationTypeSelectionBtn : MonoBehaviour
 						}
 
 					}
-					// ButtonNo 2 steps back and stops at 1; from 0 or 1 nothing happens.
+					// ButtonNo 2 steps back and stops at 1.
 					if (ButtonNo == 2 && AppController.j > 1)
 					{
 						AppController.j = AppController.j - 1;
