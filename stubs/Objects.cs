@@ -229,7 +229,9 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Orthographic: 100 screen pixels to a world unit, world origin at the screen's centre.
+	/// Orthographic, keeping its size as Unity does: 6.4 world units from the centre to the top
+	/// edge, so a unit is Screen.height / 12.8 pixels up and Screen.width / (12.8 * aspect) across
+	/// (100 both ways on the 720 x 1280 reference); world origin at the screen's centre.
 	/// </summary>
 	public class Camera : Behaviour
 	{
@@ -246,14 +248,17 @@ namespace UnityEngine
 			}
 		}
 
+		float across => Screen.width / (12.8f * aspect);
+		float up => Screen.height / 12.8f;
+
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{
-			return new Vector3((position.x - Screen.width / 2f) / 100, (position.y - Screen.height / 2f) / 100, position.z);
+			return new Vector3((position.x - Screen.width / 2f) / across, (position.y - Screen.height / 2f) / up, position.z);
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
-			return new Vector3(position.x * 100 + Screen.width / 2f, position.y * 100 + Screen.height / 2f, position.z);
+			return new Vector3(position.x * across + Screen.width / 2f, position.y * up + Screen.height / 2f, position.z);
 		}
 	}
 

@@ -178,24 +178,31 @@ public class DecorationTests : Play
 	}
 
 	[Fact]
-	public void ABiteWhileEatingCutsTheBiteShapeOutOfTheDecorationsOwnCopy()
+	public void ABiteWhileEatingCutsTheBiteShapeUnderTheFingerOutOfTheDecorationsOwnCopy()
 	{
+		(Screen.width, Screen.height) = (1080, 1920);
+		Add<bgMultiRes>();
 		GameObject candie = Named("Candie");
 		candie.AddComponent(typeof(BoxCollider2D));
 		an eating = Eatable(candie);
 		Texture2D original = ((SpriteRenderer)candie.GetComponent(typeof(SpriteRenderer))).sprite.texture;
-		eating.dummyTexture = new Texture2D(4, 4);
-		for (int i = 0; i < 4; i++)
-			for (int j = 0; j < 4; j++)
-				if (i + j < 6)
+		// A 12 x 12 bite centred on the touch, with its top right pixel left opaque.
+		eating.dummyTexture = new Texture2D(12, 12);
+		for (int i = 0; i < 12; i++)
+			for (int j = 0; j < 12; j++)
+				if (i + j < 22)
 					eating.dummyTexture.SetPixel(i, j, new Color(1, 1, 1, 0));
-		Tap(360, 640);
+		// The decoration's 100 texture pixels are 150 screen pixels, its lower left corner at (465, 885).
+		(int x, int y)[] bites = { (30, 40), (4, 4) };
+		Tap(510.75f, 945.75f);
 		Texture2D copy = ((SpriteRenderer)candie.GetComponent(typeof(SpriteRenderer))).sprite.texture;
-		Assert.Equal(1, copy.GetPixel(48, 48).a);
+		Assert.Equal(1, copy.GetPixel(30, 40).a);
 
 		AppController.isEating = true;
-		Tap(360, 640);
-		Assert.Equal(new float[] { 0, 0, 1, 1, 1 }, new[] { copy.GetPixel(48, 48), copy.GetPixel(51, 50), copy.GetPixel(51, 51), copy.GetPixel(47, 48), original.GetPixel(48, 48) }.Select(pixel => pixel.a));
+		foreach ((int x, int y) in bites)
+			Tap(465 + (x + 0.5f) * 1.5f, 885 + (y + 0.5f) * 1.5f);
+		Assert.All(from bite in bites from dx in Enumerable.Range(-4, 9) from dy in Enumerable.Range(-4, 9) select copy.GetPixel(bite.x + dx, bite.y + dy).a, alpha => Assert.Equal(0, alpha));
+		Assert.Equal(new float[] { 1, 1, 1 }, new[] { copy.GetPixel(35, 45), copy.GetPixel(80, 80), original.GetPixel(30, 40) }.Select(pixel => pixel.a));
 		Assert.True(Asked("android playSound 1 False"));
 	}
 }

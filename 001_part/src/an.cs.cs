@@ -134,12 +134,11 @@ public class an : MonoBehaviour
                 // Centres the bite texture on the touch point. Offset i,j walks over the bite
                 // texture.
                 Vector2 vector5 =
-                    new Vector2(AppController.getMWidth(vector4.x) - dummyTexture.width / 2 + i,
-                                AppController.getMWidth(vector4.y) - dummyTexture.height / 2 + j);
-                // Only pixels strictly inside 0 and the texture size are changed. Pixels on row 0
-                // and column 0 are never cleared.
+                    new Vector2(Mathf.FloorToInt(AppController.getRWidth(vector4.x)) - dummyTexture.width / 2 + i,
+                                Mathf.FloorToInt(AppController.getRHeight(vector4.y)) - dummyTexture.height / 2 + j);
+                // Only pixels inside the texture are changed.
                 if (dummyTexture.GetPixel(i, j).a == 0 && !(vector5.x >= maskedSprite.width) &&
-                    !(vector5.x <= 0) && !(vector5.y >= maskedSprite.height) && !(vector5.y <= 0))
+                    !(vector5.x < 0) && !(vector5.y >= maskedSprite.height) && !(vector5.y < 0))
                 {
                     colorPixel = maskedSprite.GetPixel(Mathf.FloorToInt(vector5.x), Mathf.FloorToInt(vector5.y));
                     colorPixel.a = 0;
