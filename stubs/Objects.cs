@@ -144,16 +144,14 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A box of size (world units) centred on the object's position.
+	/// A box one world unit square centred on the object's position.
 	/// </summary>
 	public class BoxCollider2D : Collider2D
 	{
-		public Vector2 size = new Vector2(1, 1);
-
 		internal override bool OverlapPoint(Vector2 point)
 		{
 			Vector3 centre = transform.position;
-			return Math.Abs(point.x - centre.x) <= size.x / 2 && Math.Abs(point.y - centre.y) <= size.y / 2;
+			return Math.Abs(point.x - centre.x) <= 0.5f && Math.Abs(point.y - centre.y) <= 0.5f;
 		}
 	}
 

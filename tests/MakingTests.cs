@@ -110,10 +110,7 @@ public class MakingTests : Play
 		items[5].gameObject.SendMessage("BowlAnim");
 		Run(0.5f);
 		Assert.Equal(new[] { "Start", "End" }, Anim(Named("Bowl")).triggersSet);
-		Run(1.25f);
-		Assert.Equal(0, Application.loadedLevel);
-		Run(0.5f);
-		Assert.Equal(4, Application.loadedLevel);
+		LoadsAfter(1.25f, 0.5f, 4);
 	}
 
 	[Fact]
@@ -141,10 +138,7 @@ public class MakingTests : Play
 		Assert.True(events.GetComponent(typeof(AudioSource)) is AudioSource { isPlaying: true });
 		events.SendMessage("StopSound");
 		Assert.True(events.GetComponent(typeof(AudioSource)) is AudioSource { isPlaying: false });
-		Run(4.5f);
-		Assert.Equal(0, Application.loadedLevel);
-		Run(0.75f);
-		Assert.Equal(7, Application.loadedLevel);
+		LoadsAfter(4.5f, 0.75f, 7);
 	}
 
 	[Fact]
@@ -175,10 +169,7 @@ public class MakingTests : Play
 		Wire(Button<Select>(500, 100)).ButtonNo = 3;
 		Tap(500, 100);
 		Assert.Equal(3, AppController.CupOrWaffel);
-		Run(0.25f);
-		Assert.Equal(0, Application.loadedLevel);
-		Run(0.25f);
-		Assert.Equal(5, Application.loadedLevel);
+		LoadsAfter(0.25f, 0.25f, 5);
 	}
 
 	[Fact]
@@ -187,10 +178,7 @@ public class MakingTests : Play
 		Wire(Button<ScoopOrSwirl>(360, 640)).ButtonNo = 1;
 		Tap(360, 640);
 		Assert.Equal(1, AppController.SwirlOrScoop);
-		Run(0.25f);
-		Assert.Equal(0, Application.loadedLevel);
-		Run(0.25f);
-		Assert.Equal(6, Application.loadedLevel);
+		LoadsAfter(0.25f, 0.25f, 6);
 	}
 
 	[Fact]
@@ -212,10 +200,7 @@ public class MakingTests : Play
 
 		pouring.gameObject.SendMessage("CupAnim");
 		Assert.Equal("End", Last(Anim(pouring.Cup)));
-		Run(1.75f);
-		Assert.Equal(0, Application.loadedLevel);
-		Run(0.25f);
-		Assert.Equal(8, Application.loadedLevel);
+		LoadsAfter(1.75f, 0.25f, 8);
 	}
 
 	[Fact]
@@ -242,10 +227,7 @@ public class MakingTests : Play
 		Assert.Equal("End", Last(Anim(pouring.Spoon)));
 		Run(1);
 		Assert.Contains("End", Anim(pouring.Waffel).triggersSet);
-		Run(1.75f);
-		Assert.Equal(0, Application.loadedLevel);
-		Run(0.5f);
-		Assert.Equal(8, Application.loadedLevel);
+		LoadsAfter(1.75f, 0.5f, 8);
 	}
 
 	/// <summary>

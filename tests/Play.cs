@@ -103,6 +103,17 @@ public abstract class Play
 			Engine.Step(0.25f);
 	}
 
+	/// <summary>
+	/// Nothing is loaded for the first seconds, and the level is loaded within the next.
+	/// </summary>
+	protected static void LoadsAfter(float first, float next, int level)
+	{
+		Run(first);
+		Assert.Equal(0, Application.loadedLevel);
+		Run(next);
+		Assert.Equal(level, Application.loadedLevel);
+	}
+
 	protected static Animator Anim(GameObject obj)
 	{
 		return (Animator)obj.GetComponent(typeof(Animator));

@@ -19,10 +19,7 @@ public class StartTests : Play
 	public void LoadingScreenLoadsTheMenuFiveSecondsAfterItStarts()
 	{
 		Add<LoadingScreen>();
-		Run(4.5f);
-		Assert.Equal(0, Application.loadedLevel);
-		Run(1);
-		Assert.Equal(1, Application.loadedLevel);
+		LoadsAfter(4.5f, 1, 1);
 	}
 
 	[Fact]
