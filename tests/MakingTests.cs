@@ -125,8 +125,8 @@ public class MakingTests : Play
 		Run(0.75f);
 		Assert.Equal("Flavors/FlavorMixture3", SpriteOf(Named("FlavorMixture")));
 		Assert.Empty(Anim(Named("FridgeCap")).triggersSet);
-		Run(0.5f);
-		Assert.Equal("Start", Last(Anim(Named("FridgeCap"))));
+		Run(1);
+		Assert.Equal(new[] { "Start" }, Anim(Named("FridgeCap")).triggersSet);
 
 		foreach (string animationEvent in new[] { "BowlAnim", "LiquidAnim", "BowlMovesBackAnim", "FridgeCapBackAnim", "FridgeCapAnimEndCall", "LogoAnim", "MachineChillingSound" })
 			events.SendMessage(animationEvent);

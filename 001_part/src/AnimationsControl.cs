@@ -17,11 +17,11 @@ public class AnimationsControl : MonoBehaviour {
 		// Resources folder.
 		FlavorMixtureSprite.sprite = (Sprite) Resources.Load("Flavors/" + "FlavorMixture" + AppController.FlavorNo, typeof(Sprite));
 		FrigeCapAnimator =(Animator) FridgeCap.GetComponent (typeof(Animator));
+		StartCoroutine(Wait());
 	}
 	
 	// Update is called once per frame
 	public void Update () {
-		StartCoroutine(Wait());
 	}
 
 	public IEnumerator Wait()

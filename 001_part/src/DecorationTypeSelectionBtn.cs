@@ -37,7 +37,7 @@ public class DecorationTypeSelectionBtn : MonoBehaviour
 						if (AppController.j == 1)
 						{
 							deactive();
-							CookiesSyrupBtn_2.SetActive(true);
+							CandiesFruitBtn_1.SetActive(true);
 						}
 						if (AppController.j == 2)
 						{

@@ -5,12 +5,12 @@ public class LoadingScreen : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	
+		StartCoroutine(NextLevel());
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		StartCoroutine(NextLevel());
+	
 	}
 	
 	/// <summary>
