@@ -48,7 +48,7 @@ public class DecorationTests : Play
 	[Fact]
 	public void TheChosenContainerShowsWithItsSwirlOrScoopAndTheOtherHides()
 	{
-		(AppController.CupOrWaffel, AppController.FlavorNo, AppController.CupWaffel, AppController.SwirlOrScoop) = (7, 6, 2, 2);
+		(AppController.CupWaffelNo, AppController.FlavorNo, AppController.CupWaffel, AppController.SwirlOrScoop) = (7, 6, 2, 2);
 		CupAndWaffelSprite container = Wire(Add<CupAndWaffelSprite>());
 		Named("WaffelSwirl").SetActive(false);
 		Engine.Step(0.1f);
@@ -69,7 +69,7 @@ public class DecorationTests : Play
 		// A fresh install, then a round after one that was paged to the end.
 		foreach (int pageBefore in new[] { 0, 4 })
 		{
-			AppController.j = pageBefore;
+			AppController.GroupPage = pageBefore;
 			DecorationTypeSelectionBtn next = Wire(Button<DecorationTypeSelectionBtn>(600, 100));
 			next.ButtonNo = 1;
 			DecorationTypeSelectionBtn back = Wire(Button<DecorationTypeSelectionBtn>(100, 100));
@@ -86,10 +86,10 @@ public class DecorationTests : Play
 	{
 		DecorationTypeSelectionBtn_2 fruits = Wire(Button<DecorationTypeSelectionBtn_2>(360, 100));
 		fruits.ButtonNo = 2;
-		AppController.k = 2;
+		AppController.VariantIndex = 2;
 		Assert.Equal(new[] { "Fruits_1" }, TapAndShow(fruits, 360));
 		Assert.Equal(2, AppController.Decoration);
-		Assert.Equal(0, AppController.k);
+		Assert.Equal(0, AppController.VariantIndex);
 		Assert.True(Asked("android playSound 0 False"));
 	}
 
@@ -101,10 +101,10 @@ public class DecorationTests : Play
 		next.BtnNo = 1;
 		Wire(Button<DecorationTypeSelectionBtn_3>(100, 100)).BtnNo = 2;
 		Assert.Equal(new[] { "Syrup_2", "Syrup_3", "Syrup_3", "Syrup_2", "Syrup_1", "Syrup_1" }, TapAndShow(next, 600, 600, 600, 100, 100, 100));
-		Assert.Equal(0, AppController.k);
+		Assert.Equal(0, AppController.VariantIndex);
 		AppController.Decoration = 7;
 		Assert.Equal(new[] { "Themes_1" }, TapAndShow(next, 600));
-		Assert.Equal(0, AppController.k);
+		Assert.Equal(0, AppController.VariantIndex);
 	}
 
 	[Fact]

@@ -50,11 +50,11 @@ public class MakingTests : Play
 	public void KitchenItemsActOnlyInOrderAndEachAnimationMovesTheStepOn()
 	{
 		AppController.FlavorNo = 4;
-		AppController.i = 3;
+		AppController.KitchenStep = 3;
 		Add<ResetKitchen>();
 		TouchObjects[] items = Kitchen();
 		Tap(60, 100);
-		Assert.Equal(0, AppController.i);
+		Assert.Equal(0, AppController.KitchenStep);
 		Assert.All(new[] { "KitchenBtn", "DoorRight", "DoorLeft" }, door => Assert.Equal("Start", Last(Anim(Named(door)))));
 		Run(2);
 		Assert.False(Named("KitchenBtn").activeSelf);
@@ -69,7 +69,7 @@ public class MakingTests : Play
 			Assert.Equal("Start", Last(Anim(Named(animated[no - 1]))));
 			items[no].gameObject.SendMessage("AppCon");
 		}
-		Assert.Equal(6, AppController.i);
+		Assert.Equal(6, AppController.KitchenStep);
 		Run(3);
 		Assert.True(Named("MilkLiquid").activeSelf);
 		Assert.True(Named("FlavorMixture").activeSelf);
@@ -168,7 +168,7 @@ public class MakingTests : Play
 
 		Wire(Button<Select>(500, 100)).ButtonNo = 3;
 		Tap(500, 100);
-		Assert.Equal(3, AppController.CupOrWaffel);
+		Assert.Equal(3, AppController.CupWaffelNo);
 		LoadsAfter(0.25f, 0.25f, 5);
 	}
 
@@ -185,7 +185,7 @@ public class MakingTests : Play
 	public void SwirlPouringStartsTheCupTapsPourAndItsEventLoadsDecoration()
 	{
 		AppController.FlavorNo = 2;
-		AppController.CupOrWaffel = 5;
+		AppController.CupWaffelNo = 5;
 		AppController.SwirlOrScoop = 1;
 		AppController.CupWaffel = 1;
 		Pouring pouring = Wire(Button<Pouring>(360, 640));
@@ -264,7 +264,7 @@ public class MakingTests : Play
 
 	static bool Chosen(int screen)
 	{
-		return new[] { AppController.FlavorNo == 5, AppController.CupOrWaffel == 4, AppController.SwirlOrScoop == 2, Asked("Resources.Load Decoration/Candie3") }[screen];
+		return new[] { AppController.FlavorNo == 5, AppController.CupWaffelNo == 4, AppController.SwirlOrScoop == 2, Asked("Resources.Load Decoration/Candie3") }[screen];
 	}
 
 	[Theory]

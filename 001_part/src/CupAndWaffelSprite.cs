@@ -19,10 +19,10 @@ public class CupAndWaffelSprite : MonoBehaviour
 	// Use this for initialization
 	public virtual void  Start (){
 		WaffelSprite = (SpriteRenderer) Waffel.GetComponent(typeof(SpriteRenderer));
-		WaffelSprite.sprite = (Sprite) Resources.Load("WaffelCup/" + "Waffel" + AppController.CupOrWaffel, typeof(Sprite));
+		WaffelSprite.sprite = (Sprite) Resources.Load("WaffelCup/" + "Waffel" + AppController.CupWaffelNo, typeof(Sprite));
 		
 		CupSprite = (SpriteRenderer) Cup.GetComponent(typeof(SpriteRenderer));
-		CupSprite.sprite = (Sprite) Resources.Load("WaffelCup/" + "Cup" + AppController.CupOrWaffel, typeof(Sprite));
+		CupSprite.sprite = (Sprite) Resources.Load("WaffelCup/" + "Cup" + AppController.CupWaffelNo, typeof(Sprite));
 		
 		WaffelSwirlSprite = (SpriteRenderer) WaffelSwirl.GetComponent(typeof(SpriteRenderer));
 		WaffelSwirlSprite.sprite = (Sprite) Resources.Load("Flavors/" + "Swirl" + AppController.FlavorNo, typeof(Sprite));

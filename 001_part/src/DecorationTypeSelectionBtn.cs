@@ -16,7 +16,7 @@ public class DecorationTypeSelectionBtn : MonoBehaviour
 
 	// Use this for initialization: the screen opens on page 1, the candies and fruit group.
 	public virtual void  Start (){
-		AppController.j = 1;
+		AppController.GroupPage = 1;
 	}
 	
 	// Update is called once per frame
@@ -29,27 +29,27 @@ public class DecorationTypeSelectionBtn : MonoBehaviour
 			{
 				if (collider2D == (Physics2D.OverlapPoint(touchPos)))
 				{
-					// ButtonNo 1 steps forward. The check caps j at 4.
-					if (ButtonNo == 1 && AppController.j < 4)
+					// ButtonNo 1 steps forward. The check caps GroupPage at 4.
+					if (ButtonNo == 1 && AppController.GroupPage < 4)
 					{
-						AppController.j = AppController.j + 1;
+						AppController.GroupPage = AppController.GroupPage + 1;
 				
-						if (AppController.j == 1)
+						if (AppController.GroupPage == 1)
 						{
 							deactive();
 							CandiesFruitBtn_1.SetActive(true);
 						}
-						if (AppController.j == 2)
+						if (AppController.GroupPage == 2)
 						{
 							deactive();
 							CookiesSyrupBtn_2.SetActive(true);
 						}
-						if (AppController.j == 3)
+						if (AppController.GroupPage == 3)
 						{
 							deactive();
 							SprinklesJellyBtn_3.SetActive(true);
 						}
-						if (AppController.j == 4)
+						if (AppController.GroupPage == 4)
 						{
 							deactive();
 							WaffersThemesBtn_4.SetActive(true);
@@ -57,26 +57,26 @@ public class DecorationTypeSelectionBtn : MonoBehaviour
 
 					}
 					// ButtonNo 2 steps back and stops at 1.
-					if (ButtonNo == 2 && AppController.j > 1)
+					if (ButtonNo == 2 && AppController.GroupPage > 1)
 					{
-						AppController.j = AppController.j - 1;
+						AppController.GroupPage = AppController.GroupPage - 1;
 						
-						if (AppController.j == 1)
+						if (AppController.GroupPage == 1)
 						{
 							deactive();
 							CandiesFruitBtn_1.SetActive(true);
 						}
-						if (AppController.j == 2)
+						if (AppController.GroupPage == 2)
 						{
 							deactive();
 							CookiesSyrupBtn_2.SetActive(true);
 						}
-						if (AppController.j == 3)
+						if (AppController.GroupPage == 3)
 						{
 							deactive();
 							SprinklesJellyBtn_3.SetActive(true);
 						}
-						if (AppController.j == 4)
+						if (AppController.GroupPage == 4)
 						{
 							deactive();
 							WaffersThemesBtn_4.SetActive(true);

@@ -51,57 +51,57 @@ public class DecorationTypeSelectionBtn_2 : MonoBehaviour
 						Deactive();
 						Candie_1.SetActive(true);
 						// Resets the shared item index so each category opens at its first panel;
-						// the first-panel objects shown here match k being 0.
-						AppController.k = 0;
+						// the first-panel objects shown here match VariantIndex being 0.
+						AppController.VariantIndex = 0;
 					}
 					if (ButtonNo == 2)
 					{
 						AppController.Decoration = ButtonNo;
 						Deactive();
 						Fruits_1.SetActive(true);
-						AppController.k = 0;
+						AppController.VariantIndex = 0;
 					}
 					if (ButtonNo == 3)
 					{
 						AppController.Decoration = ButtonNo;
 						Deactive();
 						Cookie_1.SetActive(true);
-						AppController.k = 0;
+						AppController.VariantIndex = 0;
 					}
 					if (ButtonNo == 4)
 					{
 						AppController.Decoration = ButtonNo;
 						Deactive();
 						Syrup_1.SetActive(true);
-						AppController.k = 0;
+						AppController.VariantIndex = 0;
 					}
 					if (ButtonNo == 5)
 					{
 						AppController.Decoration = ButtonNo;
 						Deactive();
 						Sprinkles_1.SetActive(true);
-						AppController.k = 0;
+						AppController.VariantIndex = 0;
 					}
 					if (ButtonNo == 6)
 					{
 						AppController.Decoration = ButtonNo;
 						Deactive();
 						Jelly_1.SetActive(true);
-						AppController.k = 0;
+						AppController.VariantIndex = 0;
 					}
 					if (ButtonNo == 7)
 					{
 						AppController.Decoration = ButtonNo;
 						Deactive();
 						Themes_1.SetActive(true);
-						AppController.k = 0;
+						AppController.VariantIndex = 0;
 					}
 					if (ButtonNo == 8)
 					{
 						AppController.Decoration = ButtonNo;
 						Deactive();
 						Waffers_1.SetActive(true);
-						AppController.k = 0;
+						AppController.VariantIndex = 0;
 					}
 				}
 				// Latch cleared even on a miss; it resets only when this single touch ends or is

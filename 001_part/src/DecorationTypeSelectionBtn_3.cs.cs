@@ -113,16 +113,17 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
     }
 
     /// <summary>
-    /// AppController.k is a step index shared by every category. For candy it ranges from 0 to 1,
-    /// and stepping past either end does nothing.
+    /// AppController.VariantIndex is a step index shared by every category. For candy it ranges
+    /// from 0 to 1, and stepping past either end does nothing.
     /// </summary>
     public virtual void Candie()
     {
-        // Forward is allowed only while k is below the last index, so k never goes above 1 here.
-        if (BtnNo == 1 && AppController.k < 1)
+        // Forward is allowed only while VariantIndex is below the last index, so it never goes
+        // above 1 here.
+        if (BtnNo == 1 && AppController.VariantIndex < 1)
         {
-            AppController.k++;
-            if (AppController.k == 1)
+            AppController.VariantIndex++;
+            if (AppController.VariantIndex == 1)
             {
                 // Everything is hidden first so that exactly one variant stays visible.
                 deactive();
@@ -130,10 +131,10 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
             }
         }
 
-        if (BtnNo == 2 && AppController.k > 0)
+        if (BtnNo == 2 && AppController.VariantIndex > 0)
         {
-            AppController.k--;
-            if (AppController.k == 0)
+            AppController.VariantIndex--;
+            if (AppController.VariantIndex == 0)
             {
                 deactive();
                 Candie_1.SetActive(true);
@@ -142,49 +143,49 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Fruits has four variants, so k runs from 0 to 3. For example, k=2 moved forward becomes 3
-    /// and shows Fruits_4, and moved back becomes 1 and shows Fruits_2.
+    /// Fruits has four variants, so VariantIndex runs from 0 to 3. For example, VariantIndex=2
+    /// moved forward becomes 3 and shows Fruits_4, and moved back becomes 1 and shows Fruits_2.
     /// </summary>
     public virtual void Fruits()
     {
-        if (BtnNo == 1 && AppController.k < 3)
+        if (BtnNo == 1 && AppController.VariantIndex < 3)
         {
-            AppController.k++;
-            if (AppController.k == 1)
+            AppController.VariantIndex++;
+            if (AppController.VariantIndex == 1)
             {
                 deactive();
                 Fruits_2.SetActive(true);
             }
 
-            if (AppController.k == 2)
+            if (AppController.VariantIndex == 2)
             {
                 deactive();
                 Fruits_3.SetActive(true);
             }
 
-            if (AppController.k == 3)
+            if (AppController.VariantIndex == 3)
             {
                 deactive();
                 Fruits_4.SetActive(true);
             }
         }
 
-        if (BtnNo == 2 && AppController.k > 0)
+        if (BtnNo == 2 && AppController.VariantIndex > 0)
         {
-            AppController.k--;
-            if (AppController.k == 0)
+            AppController.VariantIndex--;
+            if (AppController.VariantIndex == 0)
             {
                 deactive();
                 Fruits_1.SetActive(true);
             }
 
-            if (AppController.k == 1)
+            if (AppController.VariantIndex == 1)
             {
                 deactive();
                 Fruits_2.SetActive(true);
             }
 
-            if (AppController.k == 2)
+            if (AppController.VariantIndex == 2)
             {
                 deactive();
                 Fruits_3.SetActive(true);
@@ -193,24 +194,24 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Cookies has two variants, with k running from 0 to 1.
+    /// Cookies has two variants, with VariantIndex running from 0 to 1.
     /// </summary>
     public virtual void Cookies()
     {
-        if (BtnNo == 1 && AppController.k < 1)
+        if (BtnNo == 1 && AppController.VariantIndex < 1)
         {
-            AppController.k++;
-            if (AppController.k == 1)
+            AppController.VariantIndex++;
+            if (AppController.VariantIndex == 1)
             {
                 deactive();
                 Cookie_2.SetActive(true);
             }
         }
 
-        if (BtnNo == 2 && AppController.k > 0)
+        if (BtnNo == 2 && AppController.VariantIndex > 0)
         {
-            AppController.k--;
-            if (AppController.k == 0)
+            AppController.VariantIndex--;
+            if (AppController.VariantIndex == 0)
             {
                 deactive();
                 Cookie_1.SetActive(true);
@@ -219,36 +220,36 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Syrup has three variants, with k running from 0 to 2.
+    /// Syrup has three variants, with VariantIndex running from 0 to 2.
     /// </summary>
     public virtual void Syrup()
     {
-        if (BtnNo == 1 && AppController.k < 2)
+        if (BtnNo == 1 && AppController.VariantIndex < 2)
         {
-            AppController.k++;
-            if (AppController.k == 1)
+            AppController.VariantIndex++;
+            if (AppController.VariantIndex == 1)
             {
                 deactive();
                 Syrup_2.SetActive(true);
             }
 
-            if (AppController.k == 2)
+            if (AppController.VariantIndex == 2)
             {
                 deactive();
                 Syrup_3.SetActive(true);
             }
         }
 
-        if (BtnNo == 2 && AppController.k > 0)
+        if (BtnNo == 2 && AppController.VariantIndex > 0)
         {
-            AppController.k--;
-            if (AppController.k == 0)
+            AppController.VariantIndex--;
+            if (AppController.VariantIndex == 0)
             {
                 deactive();
                 Syrup_1.SetActive(true);
             }
 
-            if (AppController.k == 1)
+            if (AppController.VariantIndex == 1)
             {
                 deactive();
                 Syrup_2.SetActive(true);
@@ -257,36 +258,36 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Sprinkles has three variants, with k running from 0 to 2.
+    /// Sprinkles has three variants, with VariantIndex running from 0 to 2.
     /// </summary>
     public virtual void Sprinkles()
     {
-        if (BtnNo == 1 && AppController.k < 2)
+        if (BtnNo == 1 && AppController.VariantIndex < 2)
         {
-            AppController.k++;
-            if (AppController.k == 1)
+            AppController.VariantIndex++;
+            if (AppController.VariantIndex == 1)
             {
                 deactive();
                 Sprinkles_2.SetActive(true);
             }
 
-            if (AppController.k == 2)
+            if (AppController.VariantIndex == 2)
             {
                 deactive();
                 Sprinkles_3.SetActive(true);
             }
         }
 
-        if (BtnNo == 2 && AppController.k > 0)
+        if (BtnNo == 2 && AppController.VariantIndex > 0)
         {
-            AppController.k--;
-            if (AppController.k == 0)
+            AppController.VariantIndex--;
+            if (AppController.VariantIndex == 0)
             {
                 deactive();
                 Sprinkles_1.SetActive(true);
             }
 
-            if (AppController.k == 1)
+            if (AppController.VariantIndex == 1)
             {
                 deactive();
                 Sprinkles_2.SetActive(true);
@@ -295,24 +296,24 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Jelly has two variants, with k running from 0 to 1.
+    /// Jelly has two variants, with VariantIndex running from 0 to 1.
     /// </summary>
     public virtual void Jelly()
     {
-        if (BtnNo == 1 && AppController.k < 1)
+        if (BtnNo == 1 && AppController.VariantIndex < 1)
         {
-            AppController.k++;
-            if (AppController.k == 1)
+            AppController.VariantIndex++;
+            if (AppController.VariantIndex == 1)
             {
                 deactive();
                 Jelly_2.SetActive(true);
             }
         }
 
-        if (BtnNo == 2 && AppController.k > 0)
+        if (BtnNo == 2 && AppController.VariantIndex > 0)
         {
-            AppController.k--;
-            if (AppController.k == 0)
+            AppController.VariantIndex--;
+            if (AppController.VariantIndex == 0)
             {
                 deactive();
                 Jelly_1.SetActive(true);
@@ -321,7 +322,8 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Themes has a single variant, so either arrow shows the same object and k is left unchanged.
+    /// Themes has a single variant, so either arrow shows the same object and VariantIndex is
+    /// left unchanged.
     /// </summary>
     public virtual void Themes()
     {
@@ -330,7 +332,8 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Waffers has a single variant, so either arrow shows the same object and k is left unchanged.
+    /// Waffers has a single variant, so either arrow shows the same object and VariantIndex is
+    /// left unchanged.
     /// </summary>
     public virtual void Waffers()
     {

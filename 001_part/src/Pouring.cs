@@ -61,11 +61,11 @@ public class Pouring : MonoBehaviour
 		CupSwirlSprite.sprite = (Sprite) Resources.Load("Flavors/" + "Swirl" + AppController.FlavorNo, typeof(Sprite));
 		
 		CupObjSprite = (SpriteRenderer) CupObj.GetComponent(typeof(SpriteRenderer));
-		// Cup and cone art share the CupOrWaffel number, e.g. 2 loads "WaffelCup/Cup2" and
+		// Cup and cone art share the CupWaffelNo number, e.g. 2 loads "WaffelCup/Cup2" and
 		// "WaffelCup/Waffel2".
-		CupObjSprite.sprite = (Sprite) Resources.Load("WaffelCup/" + "Cup" + AppController.CupOrWaffel, typeof(Sprite));
+		CupObjSprite.sprite = (Sprite) Resources.Load("WaffelCup/" + "Cup" + AppController.CupWaffelNo, typeof(Sprite));
 		WaffelObjSprite = (SpriteRenderer) WaffelObj.GetComponent(typeof(SpriteRenderer));
-		WaffelObjSprite.sprite = (Sprite) Resources.Load("WaffelCup/" + "Waffel" + AppController.CupOrWaffel, typeof(Sprite));
+		WaffelObjSprite.sprite = (Sprite) Resources.Load("WaffelCup/" + "Waffel" + AppController.CupWaffelNo, typeof(Sprite));
 		
 		SpoonAnimator = (Animator) Spoon.GetComponent(typeof(Animator));
 		WaffelAnimator = (Animator) Waffel.GetComponent(typeof(Animator));

@@ -6,7 +6,7 @@ public class ResetKitchen : MonoBehaviour {
     /// </summary>
     void Awake()
     {
-        AppController.i = 0;
+        AppController.KitchenStep = 0;
     }
 
 	void Update () {

@@ -66,22 +66,22 @@ public class Select : MonoBehaviour {
                             else
                                 Failed();
                         }
-                        // CupOrWaffel stores ButtonNo itself, so every cup and cone button needs
+                        // CupWaffelNo stores ButtonNo itself, so every cup and cone button needs
                         // its own number; choices 1 to 3 are free.
                         if (ButtonNo==1){
-                            AppController.CupOrWaffel = ButtonNo;
+                            AppController.CupWaffelNo = ButtonNo;
                             StartCoroutine(LoadNextLevel());
                         }
                         if (ButtonNo==2)
                         {
-                            AppController.CupOrWaffel = ButtonNo;
+                            AppController.CupWaffelNo = ButtonNo;
                             StartCoroutine(LoadNextLevel());
 
                         }
                         if (ButtonNo==3)
                         
                         {
-                            AppController.CupOrWaffel = ButtonNo;
+                            AppController.CupWaffelNo = ButtonNo;
                             StartCoroutine(LoadNextLevel());
                         }
                         // Choices 4 to 15 all need the unlock and otherwise raise the purchase
@@ -90,7 +90,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -100,7 +100,7 @@ public class Select : MonoBehaviour {
                         {
                             if(AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -110,7 +110,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -120,7 +120,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -130,7 +130,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -140,7 +140,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -150,7 +150,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -160,7 +160,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -170,7 +170,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -180,7 +180,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -190,7 +190,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else
@@ -200,7 +200,7 @@ public class Select : MonoBehaviour {
                         {
                             if (AppController.isPlayed == NoOfPlaysToUnlock || AppController.isPlayed > NoOfPlaysToUnlock || AppController.isPurchased==1)
                             {
-                                AppController.CupOrWaffel = ButtonNo;
+                                AppController.CupWaffelNo = ButtonNo;
                                 StartCoroutine(LoadNextLevel());
                             }
                             else

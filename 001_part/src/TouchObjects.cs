@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Drives the kitchen steps in order: AppController.i is the current step, and buttons 1 to 5 act
-/// only when i equals their ButtonNo.
+/// Drives the kitchen steps in order: AppController.KitchenStep is the current step, and buttons 1
+/// to 5 act only when KitchenStep equals their ButtonNo.
 /// </summary>
 public class TouchObjects : MonoBehaviour {
 	
@@ -83,7 +83,7 @@ public class TouchObjects : MonoBehaviour {
 					if(AppController.SoundChk==on) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
 					if(ButtonNo==0){
 						// Button 0 sets the sequence back to step 0 before opening the doors.
-						AppController.i=0;
+						AppController.KitchenStep=0;
 						KitchenBtnAnimator.SetTrigger("Start");
 						DoorRightAnimator.SetTrigger("Start");
 						DoorLeftAnimator.SetTrigger("Start");
@@ -91,24 +91,24 @@ public class TouchObjects : MonoBehaviour {
 
 					}
 					// Step guard: an item touched out of order does nothing.
-					if(ButtonNo==1 && AppController.i==1){
+					if(ButtonNo==1 && AppController.KitchenStep==1){
 
 						MilkJugAnimator.SetTrigger("Start");
 						StartCoroutine(wait());
 					}
-					if(ButtonNo==2 && AppController.i==2){
+					if(ButtonNo==2 && AppController.KitchenStep==2){
 						SugarJugAnimator.SetTrigger("Start");
 					
 					}
-					if(ButtonNo==3 && AppController.i==3){
+					if(ButtonNo==3 && AppController.KitchenStep==3){
 						
 						IceCreamJugAnimator.SetTrigger("Start");
 					}
-					if(ButtonNo==4 && AppController.i==4){
+					if(ButtonNo==4 && AppController.KitchenStep==4){
 						
 						FlavorBowlAnimator.SetTrigger("Start");
 					}
-					if(ButtonNo==5 && AppController.i==5){
+					if(ButtonNo==5 && AppController.KitchenStep==5){
 						
 						MixtureMachineAnimator.SetTrigger("Start");
 						FlavorMixtureSprite.sprite=(Sprite) Resources.Load("Flavors/" + "FlavorMixture" + AppController.FlavorNo,typeof(Sprite));
@@ -195,7 +195,7 @@ public class TouchObjects : MonoBehaviour {
 	/// </summary>
 	void AppCon()
 	{
-		AppController.i++;
+		AppController.KitchenStep++;
 	}
 
 	public AudioClip impact;

@@ -10,11 +10,11 @@ public class AppController : MonoBehaviour
 	public static int isPlayed = 1;
 	public static int toPlay = 1;
 	public static int FlavorNo;
-	public static int i;
-	public static int j;
-	public static int k;
+	public static int KitchenStep;
+	public static int GroupPage;
+	public static int VariantIndex;
 	public static int CupWaffel;
-	public static int CupOrWaffel;
+	public static int CupWaffelNo;
 	public static int SwirlOrScoop;
 	public static int Decoration;
 
