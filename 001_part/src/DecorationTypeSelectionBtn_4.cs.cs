@@ -75,7 +75,6 @@ public class DecorationTypeSelectionBtn_4 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // Checked every frame so the lock disappears as soon as a purchase completes, without
         // reloading the scene.
         if (AppController.isPurchased == 1)
@@ -89,7 +88,7 @@ public class DecorationTypeSelectionBtn_4 : MonoBehaviour
             {
                 if (this.collider2D == Physics2D.OverlapPoint(vector2))
                 {
-                    if (AppController.SoundChk == flag)
+                    if (AppController.SoundChk)
                         SoundPoolInit.activity.Call<int>("playSound", new object[]
                         {
                             0,

@@ -22,7 +22,6 @@ public class EscapeButton : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         if (Input.GetKeyDown(KeyCode.Escape))
             if (CurrentLevel == 1)
                 Application.Quit();
@@ -33,7 +32,7 @@ public class EscapeButton : MonoBehaviour
             }
 
         // Audio pause follows SoundChk every frame, so toggling sound takes effect immediately.
-        if (AppController.SoundChk == flag)
+        if (AppController.SoundChk)
             AudioListener.pause = false;
         else
         {

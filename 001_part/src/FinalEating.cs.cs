@@ -28,7 +28,6 @@ public class FinalEating : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         if (Input.touchCount == 1)
         {
             Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
@@ -37,7 +36,7 @@ public class FinalEating : MonoBehaviour
             {
                 if (this.collider2D == Physics2D.OverlapPoint(vector2))
                 {
-                    if (AppController.SoundChk == flag)
+                    if (AppController.SoundChk)
                         SoundPoolInit.activity.Call<int>("playSound", new object[]
                         {
                             0,

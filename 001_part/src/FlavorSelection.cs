@@ -24,7 +24,6 @@ public class FlavorSelection : MonoBehaviour {
 
     void Update()
     {
-		bool on=true;
         // Checked every frame, so a purchase made while this screen is open removes the lock
         // without reloading the scene.
         if (AppController.isPurchased == 1)
@@ -43,7 +42,7 @@ public class FlavorSelection : MonoBehaviour {
                 {
                     if (collider2D == Physics2D.OverlapPoint(touchPos))
                     {
-						if(AppController.SoundChk==on) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
+						if(AppController.SoundChk) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
                         if (ButtonNo == 0)
                         {
                             // Button 0 opens the flavour list: its animation starts now and the

@@ -28,7 +28,6 @@ public class InAppDialogue : MonoBehaviour
 
 	public virtual void UnlockDialogue() 
 	{
-		bool play_sound = true;
 		this.inAppText = (string) RuntimeServices.op_Addition((string) RuntimeServices.op_Addition("Make ", AppController.toPlay), " more Ice Cream\n to unlock this item or\n pay $0.99 to unlock\n all game content");
 		// Centres the scaled label background on screen, lifted by a scaled 40 units.
 		Rect rect = new Rect((int) Screen.width / 2 - AppController.getMWidth((((Texture) this.newSkin.GetStyle("label").normal.background).width / 2)), (int) Screen.height / 2 - AppController.getMHeight((((Texture) this.newSkin.GetStyle("label").normal.background).height / 2 + 40)), AppController.getMWidth(((Texture) this.newSkin.GetStyle("label").normal.background).width), AppController.getMHeight(((Texture) this.newSkin.GetStyle("label").normal.background).height));
@@ -39,7 +38,7 @@ public class InAppDialogue : MonoBehaviour
 		GUI.Label(new Rect(AppController.getMWidth(440), AppController.getMHeight(230), 0, 0), this.inAppText, this.newSkin.customStyles[2]);
 
 		if (GUI.Button(new Rect(AppController.getMWidth(70), AppController.getMHeight(400), AppController.getMWidth(((Texture) this.newSkin.customStyles[0].normal.background).width), AppController.getMHeight(((Texture) this.newSkin.customStyles[0].normal.background).height)), string.Empty, this.newSkin.customStyles[0])) {
-			if (AppController.SoundChk == play_sound) {
+			if (AppController.SoundChk) {
 				SoundPoolInit.activity.Call<int>("playSound", new System.Object[] {0, false});
 			}
 			// Sent on tap, before the purchase starts, not on completion.
@@ -47,7 +46,7 @@ public class InAppDialogue : MonoBehaviour
 			CallInApp.CallInAppFun();
 		}
 		if (GUI.Button(new Rect(AppController.getMWidth(500), AppController.getMHeight(420), AppController.getMWidth(((Texture) this.newSkin.customStyles[1].normal.background).width), AppController.getMHeight(((Texture) this.newSkin.customStyles[1].normal.background).height)), string.Empty, this.newSkin.customStyles[1])) {
-			if (AppController.SoundChk == play_sound) {
+			if (AppController.SoundChk) {
 				SoundPoolInit.activity.Call<int>("playSound", new System.Object[] {0, false});
 			}
 			// Only this button clears both flags; buying leaves the dialog shown.

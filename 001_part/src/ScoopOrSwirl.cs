@@ -23,7 +23,6 @@ public class ScoopOrSwirl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool on=true;
         // Checked every frame so a purchase removes the lock without reloading.
         if (AppController.isPurchased == 1)
             Lock.SetActive(false);
@@ -38,7 +37,7 @@ public class ScoopOrSwirl : MonoBehaviour {
                 {
                     if (collider2D == Physics2D.OverlapPoint(touchPos))
                     {
-						if(AppController.SoundChk==on) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
+						if(AppController.SoundChk) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
                         if(ButtonNo==1)
                         {
                             AppController.SwirlOrScoop = 1;

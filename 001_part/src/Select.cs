@@ -30,7 +30,6 @@ public class Select : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		bool on=true;
         // Checked every frame, so a purchase made on this screen removes the lock without
         // reloading the scene.
         if (AppController.isPurchased == 1)
@@ -47,7 +46,7 @@ public class Select : MonoBehaviour {
                 {
                     if (collider2D == Physics2D.OverlapPoint(touchPos))
                     {
-						if(AppController.SoundChk==on) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
+						if(AppController.SoundChk) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
                         // Cups are always free; CupWaffel is 1 for cups and 2 for cones.
                         if(ButtonNo==-1)
                         {

@@ -18,18 +18,16 @@ public class TouchBtn : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		bool on=true;
 		AppController.isEating = false;
 		SoundBtnSprite = (SpriteRenderer)SoundBtn.GetComponent (typeof(SpriteRenderer));
 		MusicBtnSprite = (SpriteRenderer)MusicBtn.GetComponent (typeof(SpriteRenderer));
 		// Shows the off sprite at start when audio is paused globally.
-		if(AudioListener.pause==on)
+		if(AudioListener.pause)
 			SoundBtnSprite.sprite=(Sprite) Resources.Load ("MainMenu/" + "SoundBtnOff",typeof(Sprite));
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		bool on=true;
 		if (Input.touchCount == 1) {
 			Vector3 wp = Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position);
 			Vector2 touchPos = new Vector2(wp.x, wp.y);
@@ -38,7 +36,7 @@ public class TouchBtn : MonoBehaviour {
 				// button's own.
 				if (collider2D == Physics2D.OverlapPoint(touchPos))
 				{
-					if(AppController.SoundChk==on) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
+					if(AppController.SoundChk) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
 					
 					if(ButtonNo==1){ 
 						// Both interstitials are cached before leaving the menu for scene 2.
@@ -49,7 +47,7 @@ public class TouchBtn : MonoBehaviour {
 					if(ButtonNo==2){
 						// Toggles only the click-sound flag and its sprite; AudioListener.pause is
 						// left as it is.
-						if(AppController.SoundChk==on){
+						if(AppController.SoundChk){
 							SoundBtnSprite.sprite=(Sprite) Resources.Load ("MainMenu/" + "SoundBtnOff",typeof(Sprite));
 							AppController.SoundChk=false;
 						}else if(AppController.SoundChk==false){

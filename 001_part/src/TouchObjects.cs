@@ -72,7 +72,6 @@ public class TouchObjects : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool on=true;
 		if (Input.touchCount == 1) {
 			
 			Vector3 wp = Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position);
@@ -80,7 +79,7 @@ public class TouchObjects : MonoBehaviour {
 			if(Input.GetTouch(0).phase == TouchPhase.Began && Detected){
 				if (collider2D == Physics2D.OverlapPoint(touchPos))
 				{
-					if(AppController.SoundChk==on) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
+					if(AppController.SoundChk) SoundPoolInit.activity.Call<int>("playSound",new object[]{0,false});
 					if(ButtonNo==0){
 						// Button 0 sets the sequence back to step 0 before opening the doors.
 						AppController.KitchenStep=0;

@@ -50,7 +50,6 @@ public class an : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         if (AppController.isEating)
         {
             Vector3 vector;
@@ -75,7 +74,7 @@ public class an : MonoBehaviour
                             detected = true;
                         }
 
-                    if (this.collider2D == Physics2D.OverlapPoint(vector2) && AppController.SoundChk == flag)
+                    if (this.collider2D == Physics2D.OverlapPoint(vector2) && AppController.SoundChk)
                         SoundPoolInit.activity.Call<int>("playSound", new object[]
                         {
                             1,
