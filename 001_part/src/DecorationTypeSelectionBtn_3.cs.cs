@@ -47,13 +47,13 @@ public class DecorationTypeSelectionBtn_3 : MonoBehaviour
     {
         if (Input.touchCount == 1)
         {
-            Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-            Vector2 vector2 = new Vector2(vector.x, vector.y);
+            Vector3 wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            Vector2 touchPos = new Vector2(wp.x, wp.y);
             if (Input.GetTouch(0).phase == TouchPhase.Began && Detected)
             {
                 // OverlapPoint returns one collider at the touch point, so this button reacts only
                 // when it is the collider returned.
-                if (this.collider2D == Physics2D.OverlapPoint(vector2))
+                if (this.collider2D == Physics2D.OverlapPoint(touchPos))
                 {
                     // Both branches dispatch the same way. The direction is decided inside each
                     // category method from BtnNo.

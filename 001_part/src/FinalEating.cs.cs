@@ -30,11 +30,11 @@ public class FinalEating : MonoBehaviour
     {
         if (Input.touchCount == 1)
         {
-            Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-            Vector2 vector2 = new Vector2(vector.x, vector.y);
+            Vector3 wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            Vector2 touchPos = new Vector2(wp.x, wp.y);
             if (Input.GetTouch(0).phase == TouchPhase.Began && Detected)
             {
-                if (this.collider2D == Physics2D.OverlapPoint(vector2))
+                if (this.collider2D == Physics2D.OverlapPoint(touchPos))
                 {
                     if (AppController.SoundChk)
                         SoundPoolInit.activity.Call<int>("playSound", new object[]

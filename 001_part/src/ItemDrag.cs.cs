@@ -30,23 +30,23 @@ public class ItemDrag : MonoBehaviour
         {
             if (Input.touchCount == 1)
             {
-                Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-                Vector2 vector2 = new Vector2(vector.x, vector.y);
+                Vector3 wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                Vector2 touchPos = new Vector2(wp.x, wp.y);
                 if (Input.GetTouch(0).phase == TouchPhase.Began && !detected &&
-                    this.collider2D == Physics2D.OverlapPoint(vector2))
+                    this.collider2D == Physics2D.OverlapPoint(touchPos))
                 {
                     // Storing the offset stops the object from jumping so its centre sits under
                     // the finger.
-                    offset = new Vector2(transform.position.x - vector2.x, transform.position.y - vector2.y);
+                    offset = new Vector2(transform.position.x - touchPos.x, transform.position.y - touchPos.y);
                     detected = true;
                 }
 
                 if (Input.GetTouch(0).phase == TouchPhase.Moved && detected)
-                    transform.position = new Vector3(vector2.x + offset.x, vector2.y + offset.y, transform.position.z);
+                    transform.position = new Vector3(touchPos.x + offset.x, touchPos.y + offset.y, transform.position.z);
                 // Stationary frames also set the position, so it tracks any camera or offset
                 // change.
                 if (Input.GetTouch(0).phase == TouchPhase.Stationary && detected)
-                    transform.position = new Vector3(vector2.x + offset.x, vector2.y + offset.y, transform.position.z);
+                    transform.position = new Vector3(touchPos.x + offset.x, touchPos.y + offset.y, transform.position.z);
                 if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
                     detected = false;
             }

@@ -17,7 +17,7 @@ public class an : MonoBehaviour
     public Texture2D dummyTexture;
     private Sprite originalSprite;
     private Texture2D originalTextureDummy;
-    private Texture2D maskedSprite;
+    private Texture2D maskedTexture;
     private Color colorPixel;
     private bool detected;
 
@@ -45,28 +45,28 @@ public class an : MonoBehaviour
         ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite =
             Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f, 0.5f),
                           100);
-        maskedSprite = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite.texture;
+        maskedTexture = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite.texture;
     }
 
     public virtual void Update()
     {
         if (AppController.isEating)
         {
-            Vector3 vector;
-            Vector2 vector2;
-            Collider2D[] array;
+            Vector3 wp;
+            Vector2 touchPos;
+            Collider2D[] colliders;
             int i;
             if (Input.touchCount == 1)
             {
-                vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-                vector2 = new Vector2(vector.x, vector.y);
+                wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                touchPos = new Vector2(wp.x, wp.y);
                 if (Input.GetTouch(0).phase == TouchPhase.Began && !detected)
                 {
                     // OverlapPointAll is used so overlapping decorations underneath can be bitten
                     // too, not only the topmost collider.
-                    array = Physics2D.OverlapPointAll(vector2);
-                    for (i = 0; i < Extensions.get_length(array); i++)
-                        if (array[i] == this.collider2D)
+                    colliders = Physics2D.OverlapPointAll(touchPos);
+                    for (i = 0; i < Extensions.get_length(colliders); i++)
+                        if (colliders[i] == this.collider2D)
                         {
                             // Passes the mouse position. On devices Unity mirrors the first touch
                             // into it.
@@ -74,7 +74,7 @@ public class an : MonoBehaviour
                             detected = true;
                         }
 
-                    if (this.collider2D == Physics2D.OverlapPoint(vector2) && AppController.SoundChk)
+                    if (this.collider2D == Physics2D.OverlapPoint(touchPos) && AppController.SoundChk)
                         SoundPoolInit.activity.Call<int>("playSound", new object[]
                         {
                             1,
@@ -92,13 +92,13 @@ public class an : MonoBehaviour
             // Mouse path for non-Android platforms, such as the editor.
             if (Input.GetMouseButtonDown(0) && Application.platform != RuntimePlatform.Android)
             {
-                vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                vector2 = new Vector2(vector.x, vector.y);
+                wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                touchPos = new Vector2(wp.x, wp.y);
                 if (!detected)
                 {
-                    array = Physics2D.OverlapPointAll(vector2);
-                    for (i = 0; i < Extensions.get_length(array); i++)
-                        if (array[i] == this.collider2D)
+                    colliders = Physics2D.OverlapPointAll(touchPos);
+                    for (i = 0; i < Extensions.get_length(colliders); i++)
+                        if (colliders[i] == this.collider2D)
                         {
                             Debug.Log(RuntimeServices.op_Addition("I found you", transform.name));
                             Eating(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
@@ -119,35 +119,35 @@ public class an : MonoBehaviour
     /// </summary>
     public virtual void Eating(Vector2 touchPos)
     {
-        Vector3 vector = Camera.main.WorldToScreenPoint(transform.position);
-        Vector2 vector2 = new Vector2(vector.x, vector.y);
+        Vector3 centreScreen = Camera.main.WorldToScreenPoint(transform.position);
+        Vector2 centre = new Vector2(centreScreen.x, centreScreen.y);
         // Screen position of the sprite's lower-left corner, taken from its centre minus half its
         // scaled size.
-        Vector2 vector3 = new Vector2(vector2.x - AppController.getMWidth(maskedSprite.width) / 2,
-                                      vector2.y - AppController.getMHeight(maskedSprite.height) / 2);
-        Vector2 vector4 = new Vector2(touchPos.x - vector3.x, touchPos.y - vector3.y);
+        Vector2 corner = new Vector2(centre.x - AppController.getMWidth(maskedTexture.width) / 2,
+                                     centre.y - AppController.getMHeight(maskedTexture.height) / 2);
+        Vector2 touchOffset = new Vector2(touchPos.x - corner.x, touchPos.y - corner.y);
         for (int i = 0; i < dummyTexture.width; i++)
         {
             for (int j = 0; j < dummyTexture.height; j++)
             {
                 // Centres the bite texture on the touch point. Offset i,j walks over the bite
                 // texture.
-                Vector2 vector5 =
-                    new Vector2(Mathf.FloorToInt(AppController.getRWidth(vector4.x)) - dummyTexture.width / 2 + i,
-                                Mathf.FloorToInt(AppController.getRHeight(vector4.y)) - dummyTexture.height / 2 + j);
+                Vector2 pixel =
+                    new Vector2(Mathf.FloorToInt(AppController.getRWidth(touchOffset.x)) - dummyTexture.width / 2 + i,
+                                Mathf.FloorToInt(AppController.getRHeight(touchOffset.y)) - dummyTexture.height / 2 + j);
                 // Only pixels inside the texture are changed.
-                if (dummyTexture.GetPixel(i, j).a == 0 && !(vector5.x >= maskedSprite.width) &&
-                    !(vector5.x < 0) && !(vector5.y >= maskedSprite.height) && !(vector5.y < 0))
+                if (dummyTexture.GetPixel(i, j).a == 0 && !(pixel.x >= maskedTexture.width) &&
+                    !(pixel.x < 0) && !(pixel.y >= maskedTexture.height) && !(pixel.y < 0))
                 {
-                    colorPixel = maskedSprite.GetPixel(Mathf.FloorToInt(vector5.x), Mathf.FloorToInt(vector5.y));
+                    colorPixel = maskedTexture.GetPixel(Mathf.FloorToInt(pixel.x), Mathf.FloorToInt(pixel.y));
                     colorPixel.a = 0;
-                    maskedSprite.SetPixel(Mathf.FloorToInt(vector5.x), Mathf.FloorToInt(vector5.y), colorPixel);
+                    maskedTexture.SetPixel(Mathf.FloorToInt(pixel.x), Mathf.FloorToInt(pixel.y), colorPixel);
                 }
             }
         }
 
         // Uploads the changed pixels once per bite rather than once per pixel.
-        maskedSprite.Apply();
+        maskedTexture.Apply();
     }
 
     public virtual void Main()
