@@ -6,7 +6,7 @@ public class AnimationsControl : MonoBehaviour {
 	public GameObject FlavorMixture;
 	SpriteRenderer FlavorMixtureSprite;
 	public GameObject FridgeCap;
-	Animator FrigeCapAnimator;
+	Animator FridgeCapAnimator;
 
 	// Use this for initialization
 	public void Start () {
@@ -16,7 +16,7 @@ public class AnimationsControl : MonoBehaviour {
 		// Path follows the flavour number, e.g. FlavorNo 3 loads "Flavors/FlavorMixture3" from a
 		// Resources folder.
 		FlavorMixtureSprite.sprite = (Sprite) Resources.Load("Flavors/" + "FlavorMixture" + AppController.FlavorNo, typeof(Sprite));
-		FrigeCapAnimator =(Animator) FridgeCap.GetComponent (typeof(Animator));
+		FridgeCapAnimator =(Animator) FridgeCap.GetComponent (typeof(Animator));
 		StartCoroutine(Wait());
 	}
 	
@@ -28,7 +28,7 @@ public class AnimationsControl : MonoBehaviour {
 	{
 		// The fridge lid trigger fires one second after the coroutine starts.
 		yield return new WaitForSeconds (1);
-		FrigeCapAnimator.SetTrigger ("Start");
+		FridgeCapAnimator.SetTrigger ("Start");
 	}
 
 }

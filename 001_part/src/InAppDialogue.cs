@@ -28,16 +28,16 @@ public class InAppDialogue : MonoBehaviour
 
 	public virtual void UnlockDialogue() 
 	{
-		this.inAppText = (string) RuntimeServices.op_Addition((string) RuntimeServices.op_Addition("Make ", AppController.toPlay), " more Ice Cream\n to unlock this item or\n pay $0.99 to unlock\n all game content");
+		this.inAppText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Make ", AppController.toPlay), " more Ice Cream\n to unlock this item or\n pay $0.99 to unlock\n all game content");
 		// Centres the scaled label background on screen, lifted by a scaled 40 units.
-		Rect rect = new Rect((int) Screen.width / 2 - AppController.getMWidth((((Texture) this.newSkin.GetStyle("label").normal.background).width / 2)), (int) Screen.height / 2 - AppController.getMHeight((((Texture) this.newSkin.GetStyle("label").normal.background).height / 2 + 40)), AppController.getMWidth(((Texture) this.newSkin.GetStyle("label").normal.background).width), AppController.getMHeight(((Texture) this.newSkin.GetStyle("label").normal.background).height));
+		Rect rect = new Rect(Screen.width / 2 - AppController.getMWidth(this.newSkin.GetStyle("label").normal.background.width / 2), Screen.height / 2 - AppController.getMHeight(this.newSkin.GetStyle("label").normal.background.height / 2 + 40), AppController.getMWidth(this.newSkin.GetStyle("label").normal.background.width), AppController.getMHeight(this.newSkin.GetStyle("label").normal.background.height));
 		GUI.BeginGroup(rect, string.Empty, this.newSkin.GetStyle("label"));
 		// Style indices are fixed: 2 is the text, 0 the buy button, 1 the close button.
 		this.newSkin.customStyles[2].fontSize = (int) AppController.getMWidth(55);
 		this.newSkin.customStyles[2].normal.textColor = Color.white;
 		GUI.Label(new Rect(AppController.getMWidth(440), AppController.getMHeight(230), 0, 0), this.inAppText, this.newSkin.customStyles[2]);
 
-		if (GUI.Button(new Rect(AppController.getMWidth(70), AppController.getMHeight(400), AppController.getMWidth(((Texture) this.newSkin.customStyles[0].normal.background).width), AppController.getMHeight(((Texture) this.newSkin.customStyles[0].normal.background).height)), string.Empty, this.newSkin.customStyles[0])) {
+		if (GUI.Button(new Rect(AppController.getMWidth(70), AppController.getMHeight(400), AppController.getMWidth(this.newSkin.customStyles[0].normal.background.width), AppController.getMHeight(this.newSkin.customStyles[0].normal.background.height)), string.Empty, this.newSkin.customStyles[0])) {
 			if (AppController.SoundChk) {
 				SoundPoolInit.activity.Call<int>("playSound", new System.Object[] {0, false});
 			}
@@ -45,7 +45,7 @@ public class InAppDialogue : MonoBehaviour
 			GoogleAnalytics.GAActivity.Call("generateGAEvent", new System.Object[] {"UX", "Purchased", "Buy", null});
 			CallInApp.CallInAppFun();
 		}
-		if (GUI.Button(new Rect(AppController.getMWidth(500), AppController.getMHeight(420), AppController.getMWidth(((Texture) this.newSkin.customStyles[1].normal.background).width), AppController.getMHeight(((Texture) this.newSkin.customStyles[1].normal.background).height)), string.Empty, this.newSkin.customStyles[1])) {
+		if (GUI.Button(new Rect(AppController.getMWidth(500), AppController.getMHeight(420), AppController.getMWidth(this.newSkin.customStyles[1].normal.background.width), AppController.getMHeight(this.newSkin.customStyles[1].normal.background.height)), string.Empty, this.newSkin.customStyles[1])) {
 			if (AppController.SoundChk) {
 				SoundPoolInit.activity.Call<int>("playSound", new System.Object[] {0, false});
 			}
