@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 16 to 23: the decoration scene, finishing and eating.
+/// The decoration scene, finishing and eating.
 /// </summary>
 public class DecorationTests : Play
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 24 to 27: the unlock dialogue, a purchase, the screen fit and the round flags.
+/// The unlock dialogue, a purchase, the screen fit and the round flags.
 /// </summary>
 public class DialogueTests : Play
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 to 15: flavour, kitchen, chilling, cup or cone, swirl or scoop and pouring; then the
+/// Flavour, kitchen, chilling, cup or cone, swirl or scoop and pouring; then the
 /// unlock rule that the choice screens share.
 /// </summary>
 public class MakingTests : Play

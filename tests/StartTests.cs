@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 9: loading screen, play count, music, ads, analytics and the main menu.
+/// Loading screen, play count, music, ads, analytics and the main menu.
 /// </summary>
 public class StartTests : Play
 {
