@@ -14,11 +14,11 @@ public class Audio : MonoBehaviour
 
     public virtual void Awake()
     {
-        GameObject gameObject = GameObject.Find("GamePlayM");
-        if (gameObject)
+        GameObject music = GameObject.Find("GamePlayM");
+        if (music)
         {
             SoundInit.AudioBegin = false;
-            Destroy(gameObject);
+            Destroy(music);
         }
     }
 
