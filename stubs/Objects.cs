@@ -266,14 +266,10 @@ namespace UnityEngine
 		public static int height { get; set; } = 1280;
 	}
 
-	public class Texture : Object
+	public class Texture2D : Object
 	{
-		public int width { get; protected set; }
-		public int height { get; protected set; }
-	}
-
-	public class Texture2D : Texture
-	{
+		public int width { get; }
+		public int height { get; }
 		Color[] pixels;
 
 		public Texture2D(int width, int height)
